@@ -1,0 +1,125 @@
+namespace Kitten.PlayerSidePlugins.KsaProtoLink;
+
+using Google.Protobuf;
+using Ksa.Controller;
+using System.Net;
+using System.Net.Sockets;
+using static KittenProtoLink;
+using static GrpcCommandService;
+using static KsaSharedConstants;
+
+public static partial class ExtendedNetwork
+{
+    public const int PluginCompatibility = 1;
+
+    public const int Priority = 15000;
+
+    public static List<(int Priority, Func<Request, Response> Handler)> Handlers;
+
+    public static TcpListener? Listener;
+    public static TcpClient? Client;
+    public static NetworkStream? Stream;
+    public static CancellationTokenSource? CancelSource;
+
+    public static Response HandleReq(Request request) => request.RequestCase switch
+    {
+        Request.RequestOneofCase.Ping => new Response
+        {
+            Ok = true,
+            Ping = new PingResponse(),
+        },
+
+        Request.RequestOneofCase.TelemetryMask => Commands.Submit(
+            AttachCommandPriority,
+            () => DoAttachSafe(request)
+        ) is true ? new Response
+        {
+            Ok = true,
+            TelemetryMask = new SubscribeTelemetryMaskResponse
+            {
+                Mask = request.TelemetryMask.Mask,
+            }
+        } : new Response
+        {
+            Ok = false,
+            Error = ResponseError.NoSaveLoadedYet,
+        },
+
+        _ => new Response
+        {
+            Ok = false,
+            Error = ResponseError.UnknownRequest,
+        },
+    };
+
+    public static void AcceptLoop()
+    {
+        Listener = new(IPAddress.Loopback, Server.Port);
+        Listener.Start();
+        Console.Out.WriteLine("[KittenProtoLink] Listening on localhost:" + Server.Port);
+        while (!CancelSource!.IsCancellationRequested)
+        {
+            var client = Listener.AcceptTcpClient();
+            var stream = client.GetStream();
+            if (ReceiveConnectVersion(stream) != PluginCompatibility)
+            {
+                try
+                {
+                    SendConnectReject(stream);
+                    client.Close();
+                }
+                catch { client.Close(); }
+                continue;
+            }
+            (Client, Stream) = (client, stream);
+            Console.Out.WriteLine("[KittenProtoLink] Client connected.");
+            Handlers = Bind();
+
+            while (!CancelSource.IsCancellationRequested && client.Connected)
+            {
+                try
+                {
+                    var request = Read<Request>(stream);
+                    if (request is null) break; // EOF
+                    var response = HandleReq(request);
+                    Write(stream, response);
+                }
+                catch {}
+            }
+            (Client, Stream) = (null, null);
+            Console.Out.WriteLine("[KittenProtoLink] Client disconnected.");
+        }
+    }
+
+    public static int? ReceiveConnectVersion(NetworkStream stream)
+    {
+        var buf = new byte[1];
+        return stream.Read(buf, 0, buf.Length) == buf.Length ? buf[0] : null;
+    }
+    public static void SendConnectReject(NetworkStream stream) => stream.WriteByte(0xFF);
+
+    public static List<(int Priority, Func<Request, Response> Handler)> Bind()
+    {
+        var services = Commands
+                        .GetType()
+                        .GetMethods(
+                            System.Reflection.BindingFlags.Instance |
+                            System.Reflection.BindingFlags.Public |
+                            System.Reflection.BindingFlags.NonPublic
+                        )
+                        .Select(
+                            m =>
+                            {
+                                var attr = (HandlerAttribute?)m.GetCustomAttributes(typeof(HandlerAttribute), true).FirstOrDefault();
+                                var priority = attr is null ? 0 : attr.Priority;
+                                var fn = attr is null ? null : (Func<Request, Response>?)Delegate.CreateDelegate(typeof(Func<Request, Response>), Commands, m, false);
+                                return (priority, fn);
+                            }
+                        )
+                        .Where(thing => thing.fn is not null)
+                        .Select(thing => (priority: thing.priority, fn: thing.fn!))
+                        .OrderBy(thing => thing.priority)
+                        .ToList();
+        return services;
+    }
+}
