@@ -57,9 +57,12 @@ public static partial class ExtendedNetwork
         Listener = new(IPAddress.Loopback, Server.Port);
         Listener.Start();
         Console.Out.WriteLine("[KittenProtoLink] Listening on localhost:" + Server.Port);
-        while (!CancelSource!.IsCancellationRequested)
+        var cancel = CancelSource!;
+        while (!cancel.IsCancellationRequested)
         {
-            var client = Listener.AcceptTcpClient();
+            TcpClient client;
+            try { client = Listener.AcceptTcpClient(); }
+            catch when (cancel.IsCancellationRequested) { break; }
             var stream = client.GetStream();
             if (ReceiveConnectVersion(stream) != PluginCompatibility)
             {
@@ -75,7 +78,7 @@ public static partial class ExtendedNetwork
             Console.Out.WriteLine("[KittenProtoLink] Client connected.");
             Handlers = Bind();
 
-            while (!CancelSource.IsCancellationRequested && client.Connected)
+            while (!cancel.IsCancellationRequested && client.Connected)
             {
                 try
                 {
@@ -97,6 +100,24 @@ public static partial class ExtendedNetwork
         return stream.Read(buf, 0, buf.Length) == buf.Length ? buf[0] : null;
     }
     public static void SendConnectReject(NetworkStream stream) => stream.WriteByte(0xFF);
+
+    // Length-delimited: a varint length, then the message. Null at the end of the stream.
+    public static T? Read<T>(Stream stream) where T : class, IMessage<T>, new()
+    {
+        int length = 0;
+        for (int shift = 0, b = 0x80; (b & 0x80) != 0; shift += 7)
+        {
+            if ((b = stream.ReadByte()) < 0) return null;
+            length |= (b & 0x7F) << shift;
+        }
+        var bytes = new byte[length];
+        stream.ReadExactly(bytes);
+        var message = new T();
+        message.MergeFrom(bytes);
+        return message;
+    }
+
+    public static void Write(Stream stream, IMessage message) => message.WriteDelimitedTo(stream);
 
     public static List<(int Priority, Func<Request, Response> Handler)> Bind()
     {
