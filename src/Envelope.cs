@@ -186,15 +186,15 @@ public sealed class Envelope : IMessage<Envelope>, IBufferMessage
         switch (other.PayloadCase)
         {
             case PayloadOneofCase.Telemetry:
-                if (Telemetry == null) Telemetry = new Telemetry();
+                Telemetry ??= new Telemetry();
                 Telemetry.MergeFrom(other.Telemetry);
                 break;
             case PayloadOneofCase.Controls:
-                if (Controls == null) Controls = new ManualControlCommand();
+                Controls ??= new ManualControlCommand();
                 Controls.MergeFrom(other.Controls);
                 break;
             case PayloadOneofCase.Heartbeat:
-                if (Heartbeat == null) Heartbeat = new Heartbeat();
+                Heartbeat ??= new Heartbeat();
                 Heartbeat.MergeFrom(other.Heartbeat);
                 break;
         }
@@ -220,19 +220,16 @@ public sealed class Envelope : IMessage<Envelope>, IBufferMessage
                     Sequence = input.ReadUInt32();
                     break;
                 case 82:
-                    var telemetry = Telemetry ?? new Telemetry();
-                    input.ReadMessage(telemetry);
-                    Telemetry = telemetry;
+                    Telemetry ??= new Telemetry();
+                    input.ReadMessage(Telemetry);
                     break;
                 case 90:
-                    var controls = Controls ?? new ManualControlCommand();
-                    input.ReadMessage(controls);
-                    Controls = controls;
+                    Controls ??= new ManualControlCommand();
+                    input.ReadMessage(Controls);
                     break;
                 case 98:
-                    var heartbeat = Heartbeat ?? new Heartbeat();
-                    input.ReadMessage(heartbeat);
-                    Heartbeat = heartbeat;
+                    Heartbeat ??= new Heartbeat();
+                    input.ReadMessage(Heartbeat);
                     break;
                 default:
                     _unknownFields = UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
