@@ -61,6 +61,14 @@ public sealed class GrpcCommandService
 		return true;
 	}
 
+	// Runs the handler as a job; its result comes back through the task.
+	public Task<T> Submit<T>(int priority, Func<T> handler)
+	{
+		var job = new Task<T>(handler);
+		Submit(priority, job.RunSynchronously);
+		return job;
+	}
+
 	public void Dispatch()
 	{
 		for (int i = 0; i < KsaSharedConstants.TelemetryPublishFrameStride * 10; i++)

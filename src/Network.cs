@@ -32,18 +32,7 @@ public static partial class ExtendedNetwork
         Request.RequestOneofCase.TelemetryMask => Commands.Submit(
             AttachCommandPriority,
             () => DoAttachSafe(request)
-        ) is true ? new Response
-        {
-            Ok = true,
-            TelemetryMask = new SubscribeTelemetryMaskResponse
-            {
-                Mask = request.TelemetryMask.Mask,
-            }
-        } : new Response
-        {
-            Ok = false,
-            Error = ResponseError.NoSaveLoadedYet,
-        },
+        ).Result,
 
         _ => new Response
         {
@@ -97,7 +86,8 @@ public static partial class ExtendedNetwork
     public static int? ReceiveConnectVersion(NetworkStream stream)
     {
         var buf = new byte[1];
-        return stream.Read(buf, 0, buf.Length) == buf.Length ? buf[0] : null;
+        try { return stream.Read(buf, 0, buf.Length) == buf.Length ? buf[0] : null; }
+        catch (IOException) { return null; }
     }
     public static void SendConnectReject(NetworkStream stream) => stream.WriteByte(0xFF);
 

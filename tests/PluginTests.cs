@@ -92,6 +92,7 @@ public sealed class ServerTests : IDisposable
             Assert.Equal(0xFF, rejected.ReadByte());
             Assert.Equal(-1, rejected.ReadByte());
         }
+        new TcpClient("127.0.0.1", KsaProtoLink.DefaultPort).Client.Close(0); // reset before the version byte
 
         using var served = Connect(1);
         Assert.NotNull(Send(served, new Request { Ping = new PingRequest() }));
@@ -145,6 +146,11 @@ public sealed class ServerTests : IDisposable
         var noSave = ExtendedNetwork.DoAttachSafe(new Request { TelemetryMask = new() { Mask = (ulong)TelemetryFieldMask.Engine } });
         Assert.False(noSave.Ok);
         Assert.Equal(ResponseError.NoSaveLoadedYet, noSave.Error);
+
+        using var stream = Connect(1);
+        var refused = Send(stream, new Request { TelemetryMask = new() { Mask = (ulong)AllFields + 1 } });
+        Assert.False(refused.Ok);
+        Assert.Equal(ResponseError.InvalidMask, refused.Error);
 
         Assert.Equal(TelemetryFieldMask.Mass, KittenProtoLink.CurrentMask);
     }
