@@ -13,10 +13,9 @@ public static class TelemetryMaskChangedPatch
     public static bool Prefix(TelemetryFieldMask value)
     {
         FieldInfo? globalHandler = typeof(StarMap.API.Host.Events).GetField("TelemetryMaskChanged", BindingFlags.Static | BindingFlags.NonPublic);
-        if (globalHandler?.GetValue(null) is not Action<TelemetryFieldMask>
-                or null)
+        if (globalHandler?.GetValue(null) is not Action<TelemetryFieldMask>)
             return false;
-        if (((Action<TelemetryFieldMask>?)globalHandler.GetValue(null)) is Action<TelemetryFieldMask> action)
+        if (globalHandler.GetValue(null) is Action<TelemetryFieldMask> action)
             action(value);
         return false;
     }
