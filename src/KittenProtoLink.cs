@@ -5,7 +5,6 @@ using Google.Protobuf;
 using Ksa.Controller;
 using StarMap.API;
 using static GrpcCommandService;
-using String = System.String;
 
 public class KittenProtoLink : IPlayerSidePlugin
 {
@@ -26,7 +25,7 @@ public class KittenProtoLink : IPlayerSidePlugin
 
         Host.Events.TelemetryMaskChanged += TelemetryMaskChanged;
 
-        Server = new TcpCommandServer(port: 50051);
+        Server = new TcpCommandServer(port: KsaProtoLink.DefaultPort);
         Commands.StartDispatchPump();
         Server.Start();
 
