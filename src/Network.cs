@@ -111,7 +111,7 @@ public static partial class ExtendedNetwork
 
     public static List<(int Priority, Func<Request, Response> Handler)> Bind()
     {
-        var services = Commands
+        return Commands
                         .GetType()
                         .GetMethods(
                             System.Reflection.BindingFlags.Instance |
@@ -127,10 +127,9 @@ public static partial class ExtendedNetwork
                                 return (priority, fn);
                             }
                         )
-                        .Where(thing => thing.fn is not null)
-                        .Select(thing => (priority: thing.priority, fn: thing.fn!))
-                        .OrderBy(thing => thing.priority)
+                        .Where(handler => handler.fn is not null)
+                        .Select(handler => (priority: handler.priority, fn: handler.fn!))
+                        .OrderBy(handler => handler.priority)
                         .ToList();
-        return services;
     }
 }
