@@ -26,7 +26,7 @@ public static partial class ExtendedNetwork
 				Ok = true,
 				TelemetryMask = new SubscribeTelemetryMaskResponse
 				{
-					Mask = unchecked((ulong)(uint)reportedMask),
+					Mask = (ulong)reportedMask,
 				}
 			};
 		}
