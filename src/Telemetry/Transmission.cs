@@ -20,16 +20,16 @@ public partial class Payload
         };
     }
 
-    public static int? GetLodLevel(double distancemeters)
+    public static int? GetLodLevel(double distanceMeters)
     {
-        double d = Math.Abs(distancemeters / 1000.0 - 4820.0466180138855) - 4057.4200000003727;
+        double d = Math.Abs(distanceMeters / 1000.0 - 4820.0466180138855) - 4057.4200000003727;
         if (d < 0)
             return null;
 
-        int num = Math.Clamp((int)Math.Round(Math.Log10(d)), 0, 5);
+        int magnitude = Math.Clamp((int)Math.Round(Math.Log10(d)), 0, 5);
         int result;
 
-        switch (num)
+        switch (magnitude)
         {
             case 0:
                 result = 5;
