@@ -13,9 +13,7 @@ public static class TelemetryMaskChangedPatch
     public static bool Prefix(TelemetryFieldMask value)
     {
         FieldInfo? globalHandler = typeof(StarMap.API.Host.Events).GetField("TelemetryMaskChanged", BindingFlags.Static | BindingFlags.NonPublic);
-        if (globalHandler?.GetValue(null) is not Action<TelemetryFieldMask>)
-            return false;
-        if (globalHandler.GetValue(null) is Action<TelemetryFieldMask> action)
+        if (globalHandler?.GetValue(null) is Action<TelemetryFieldMask> action)
             action(value);
         return false;
     }
